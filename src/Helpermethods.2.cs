@@ -330,14 +330,14 @@ namespace New_Menu_Editor
                         // it.
                         if (newtype == NewFileType.NullFile)
                         {
-                            RegistryIO.registry_value_writer(
+                            registryIO.registry_value_writer(
                                 fileName + "\\" + openWithExt + "\\ShellNew",
                                 "", "NullFile");
                         }
 
                         if (newtype == NewFileType.FileName)
                         {
-                            RegistryIO.registry_value_writer(
+                            registryIO.registry_value_writer(
                                 fileName + "\\" + openWithExt + "\\ShellNew",
                                 path, "FileName");
                         }
@@ -346,13 +346,13 @@ namespace New_Menu_Editor
                     {
                         if (newtype == NewFileType.NullFile)
                         {
-                            RegistryIO.registry_value_writer(fileName + "\\ShellNew",
+                            registryIO.registry_value_writer(fileName + "\\ShellNew",
                                 "", "NullFile");
                         }
 
                         if (newtype == NewFileType.FileName)
                         {
-                            RegistryIO.registry_value_writer(fileName + "\\ShellNew",
+                            registryIO.registry_value_writer(fileName + "\\ShellNew",
                                 path, "FileName");
                         }
                     }
