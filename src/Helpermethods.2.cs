@@ -159,7 +159,7 @@ namespace New_Menu_Editor
 
                                     if (openWithKey != null)
                                     {
-                                        if (openWithKey.GetSubKeyNames().Contains("ShellNew"))
+                                        if (openWithKey.GetSubKeyNames().Contains("ShellNew", StringComparer.OrdinalIgnoreCase))
                                         {
                                             openWithKey = Registry.ClassesRoot.OpenSubKey(subkey + "\\" + openWithExt + "\\ShellNew");
 
@@ -199,7 +199,7 @@ namespace New_Menu_Editor
 
                                 // Checked independently of the nested ProgID key, so a type
                                 // registered in both places appears twice.
-                                if (subTypeKey.GetSubKeyNames().Contains("ShellNew"))
+                                if (subTypeKey.GetSubKeyNames().Contains("ShellNew", StringComparer.OrdinalIgnoreCase))
                                 {
                                     subTypeKey = Registry.ClassesRoot.OpenSubKey(subkey + "\\ShellNew");
 
@@ -285,7 +285,7 @@ namespace New_Menu_Editor
 
                         if (openWithKey != null)
                         {
-                            if (openWithKey.GetSubKeyNames().Contains("ShellNew"))
+                            if (openWithKey.GetSubKeyNames().Contains("ShellNew", StringComparer.OrdinalIgnoreCase))
                             {
                                 Registry.ClassesRoot.DeleteSubKeyTree(itemName + "\\" + openWithExt + "\\ShellNew");
                             }
@@ -293,7 +293,7 @@ namespace New_Menu_Editor
                     }
                 }
 
-                if (subTypeKey.GetSubKeyNames().Contains("ShellNew"))
+                if (subTypeKey.GetSubKeyNames().Contains("ShellNew", StringComparer.OrdinalIgnoreCase))
                 {
                     Registry.ClassesRoot.DeleteSubKeyTree(itemName + "\\ShellNew");
                 }
