@@ -1,0 +1,133 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+// The helpers keep static state, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace New_Menu_Editor.Tests
+{
+    /// <summary>
+    /// One test a job, each on a fresh copy of stubs/registry in the folder MONO_REGISTRY_PATH names.
+    /// </summary>
+    public class JobTests
+    {
+        private static readonly string Templates =
+            Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles) +
+            "\\ZalroVia\\New Menu Editor\\Templates\\";
+
+        public JobTests()
+        {
+            foreach (var name in Registry.ClassesRoot.GetSubKeyNames())
+                Registry.ClassesRoot.DeleteSubKeyTree(name);
+            var from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "registry");
+            foreach (var file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                var target = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") + file.Substring(from.Length);
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+        }
+
+        private static FormMain ShowFormMain()
+        {
+            var form = new FormMain();
+            form.Show();
+            return form;
+        }
+
+        private static string[] Items(ListBox listBox)
+        {
+            return listBox.Items.Cast<string>().OrderBy(item => item).ToArray();
+        }
+
+        [Fact]
+        public void Load_ListsNamedFileTypes_LeavingOutASpaceInTheDefaultValue()
+        {
+            using (var form = ShowFormMain())
+                Assert.Equal(new[] { "Markdown File(.md)", "Note(.note)", "Text Document(.txt)" },
+                    Items(form.listBoxItems));
+        }
+
+        [Fact]
+        public void Load_ListsNewMenu_FromShellNewUnderTheExtensionAndUnderItsProgId()
+        {
+            using (var form = ShowFormMain())
+                Assert.Equal(new[] { "Note(.note)", "Text Document(.txt)" }, Items(form.listBoxNewMenu));
+        }
+
+        [Fact]
+        public void Search_SelectsTheFirstEntryHoldingTheText_IgnoringCase_OrNothing()
+        {
+            using (var form = ShowFormMain())
+            {
+                form.textBoxSearch.Text = "DOC";
+                Assert.Equal("Text Document(.txt)", form.listBoxItems.SelectedItem);
+                form.textBoxSearch.Text = "pdf";
+                Assert.Equal(-1, form.listBoxItems.SelectedIndex);
+            }
+        }
+
+        [Fact]
+        public void AddEmptyFile_WritesNullFile_AndListsTheType()
+        {
+            using (var form = ShowFormMain())
+            {
+                form.listBoxItems.SelectedItem = "Markdown File(.md)";
+                form.buttonAddEmpty.PerformClick();
+                Assert.Contains("NullFile", Registry.ClassesRoot.OpenSubKey(".md\\ShellNew").GetValueNames());
+                Assert.Contains("Markdown File(.md)", Items(form.listBoxNewMenu));
+            }
+        }
+
+        [Fact]
+        public void AddTemplate_WritesFileNameUnderTheDottedProgId()
+        {
+            using (var form = ShowFormMain())
+            {
+                form.listBoxItems.SelectedItem = "Note(.note)";
+                Helpermethods.add_item(form.listBoxItems, form.listBoxNewMenu, Helpermethods.NewFileType.FileName,
+                    "template.note");
+                Assert.Equal("template.note",
+                    Registry.ClassesRoot.OpenSubKey(".note\\Notes.Note.1\\ShellNew").GetValue("FileName"));
+            }
+        }
+
+        [Fact]
+        public void Remove_DeletesBothShellNewPlaces_AndTheTemplateFolder()
+        {
+            Directory.CreateDirectory(Templates + "txt");
+            using (var form = ShowFormMain())
+            {
+                form.listBoxNewMenu.SelectedItem = "Note(.note)";
+                form.buttonRemove.PerformClick();
+                form.listBoxNewMenu.SelectedItem = "Text Document(.txt)";
+                form.buttonRemove.PerformClick();
+                Assert.Null(Registry.ClassesRoot.OpenSubKey(".note\\Notes.Note.1\\ShellNew"));
+                Assert.Null(Registry.ClassesRoot.OpenSubKey(".txt\\ShellNew"));
+                Assert.False(Directory.Exists(Templates + "txt"));
+                Assert.Empty(form.listBoxNewMenu.Items);
+            }
+        }
+
+        [Fact]
+        public void FixFonts_SwapsTheFamilyOfNestedControls_KeepingSizeAndStyle()
+        {
+            using (var form = new Form())
+            {
+                var panel = new Panel();
+                var label = new Label { Font = new Font(FontFamily.GenericMonospace, 14, FontStyle.Bold) };
+                panel.Controls.Add(label);
+                form.Controls.Add(panel);
+                HelperMethods.FixFonts(form);
+                Assert.Equal(SystemFonts.MessageBoxFont.FontFamily, label.Font.FontFamily);
+                Assert.Equal(14, label.Font.SizeInPoints);
+                Assert.Equal(FontStyle.Bold, label.Font.Style);
+            }
+        }
+    }
+}
