@@ -258,7 +258,7 @@ namespace New_Menu_Editor
             start = itemName.LastIndexOf(".", StringComparison.Ordinal);
             // filetype holds the extension without its leading dot, and names the per-type folder
             // under the template directory.
-            string filetype = itemName.Substring(start + 1, itemName.Length - 1);
+            string filetype = itemName.Substring(start + 1, itemName.Length - start - 1);
 
             string commondir = Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles) +
                                "\\ZalroVia\\New Menu Editor\\Templates\\" + filetype;
