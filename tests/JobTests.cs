@@ -1,9 +1,12 @@
 using System;
+using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using New_Menu_Editor.Properties;
 using Xunit;
 
 // The helpers keep static state, so tests run one at a time.
@@ -12,7 +15,8 @@ using Xunit;
 namespace New_Menu_Editor.Tests
 {
     /// <summary>
-    /// One test a job, each on a fresh copy of stubs/registry in the folder MONO_REGISTRY_PATH names.
+    /// One test a job and one a mend, each on a fresh copy of stubs/registry in the folder
+    /// MONO_REGISTRY_PATH names, with Helpermethods' gathered extensions cleared as in a new process.
     /// </summary>
     public class JobTests
     {
@@ -22,6 +26,9 @@ namespace New_Menu_Editor.Tests
 
         public JobTests()
         {
+            var extensions = (string[])typeof(Helpermethods)
+                .GetField("_fileExtensions", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Array.Clear(extensions, 0, extensions.Length);
             foreach (var name in Registry.ClassesRoot.GetSubKeyNames())
                 Registry.ClassesRoot.DeleteSubKeyTree(name);
             var from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "registry");
@@ -128,6 +135,48 @@ namespace New_Menu_Editor.Tests
                 Assert.Equal(14, label.Font.SizeInPoints);
                 Assert.Equal(FontStyle.Bold, label.Font.Style);
             }
+        }
+
+        [Fact]
+        public void Remove_OfATwoDotExtension_DeletesItsShellNewKeyAndTemplateFolder()
+        {
+            Registry.ClassesRoot.CreateSubKey(".tar.gz").SetValue("", "targzfile");
+            Registry.ClassesRoot.CreateSubKey("targzfile").SetValue("", "Tarball");
+            Registry.ClassesRoot.CreateSubKey(".tar.gz\\ShellNew").SetValue("NullFile", "");
+            Directory.CreateDirectory(Templates + "gz");
+            using (var form = ShowFormMain())
+            {
+                form.listBoxNewMenu.SelectedItem = "Tarball(.tar.gz)";
+                Helpermethods.remove_item(form.listBoxNewMenu);
+                Assert.Null(Registry.ClassesRoot.OpenSubKey(".tar.gz\\ShellNew"));
+                Assert.False(Directory.Exists(Templates + "gz"));
+            }
+        }
+
+        [Fact]
+        public void SettingsProvider_KeepsUserScopedValuesUnderCurrentUser_OthersUnderLocalMachine()
+        {
+            // Settings.Default itself can't be built here: the provider's Name is a hidden string,
+            // empty, and a provider collection refuses an empty name. So the provider is made from
+            // the Settings class's attribute, as ApplicationSettingsBase makes it.
+            var attribute = (SettingsProviderAttribute)Attribute.GetCustomAttribute(typeof(Settings),
+                typeof(SettingsProviderAttribute));
+            var provider = (SettingsProvider)Activator.CreateInstance(Type.GetType(attribute.ProviderTypeName));
+            var userScoped = new SettingsProperty("FileTypesListState") { PropertyType = typeof(string), Provider = provider };
+            userScoped.Attributes.Add(typeof(UserScopedSettingAttribute), new UserScopedSettingAttribute());
+            var machineScoped = new SettingsProperty(userScoped.Name) { PropertyType = typeof(string), Provider = provider };
+            var context = new SettingsContext();
+            foreach (var (property, value) in new[] { (userScoped, "user"), (machineScoped, "machine") })
+                provider.SetPropertyValues(context,
+                    new SettingsPropertyValueCollection { new SettingsPropertyValue(property) { PropertyValue = value } });
+
+            // The key is named from the company and product names, and hidden strings.
+            object ValueUnder(RegistryKey hive) => hive.GetSubKeyNames()
+                .Select(name => hive.OpenSubKey(name).GetValue(userScoped.Name)).Single(value => value != null);
+            Assert.Equal("user", ValueUnder(Registry.CurrentUser));
+            Assert.Equal("machine", ValueUnder(Registry.LocalMachine));
+            var readBack = provider.GetPropertyValues(context, new SettingsPropertyCollection { userScoped });
+            Assert.Equal("user", readBack[userScoped.Name].PropertyValue);
         }
     }
 }

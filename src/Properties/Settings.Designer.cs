@@ -7,6 +7,7 @@ using SmartAssembly.Delegates;
 namespace New_Menu_Editor.Properties
 {
     [GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "11.0.0.0")]
+    [SettingsProvider(typeof(RegistrySettingsProvider))]
     internal sealed class Settings : ApplicationSettingsBase
     {
         private static Settings defaultInstance = ((Settings)(System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
