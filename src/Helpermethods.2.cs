@@ -277,9 +277,10 @@ namespace New_Menu_Editor
                 {
                     string openWithExt = subTypeKey.GetValue("").ToString();
 
-                    // Unlike listBoxNewMenu_Generator, a default value containing "Folder" alone
-                    // is not followed here.
-                    if (openWithExt.Contains(".") || openWithExt.Contains("file"))
+                    // The same default values that listBoxNewMenu_Generator follows are followed
+                    // here, so every nested ShellNew it lists can be removed.
+                    if (openWithExt.Contains(".") || openWithExt.Contains("file") ||
+                        openWithExt.Contains("Folder"))
                     {
                         var openWithKey = Registry.ClassesRoot.OpenSubKey(itemName + "\\" + openWithExt);
 

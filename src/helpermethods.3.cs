@@ -272,8 +272,8 @@ namespace New_Menu_Editor
                 if (subKey.GetValue(null) != null)
                 {
                     string subKeyName = subKey.GetValue(null).ToString();// this is the original subkey
-                    if (subKeyName.Contains(".") || subKeyName.Contains("file"))
-                    {// if the subkey name contains . or file
+                    if (subKeyName.Contains(".") || subKeyName.Contains("file") || subKeyName.Contains("Folder"))
+                    {// if the subkey name contains ., file or Folder
 
                         RegistryKey subKey2 = Registry.ClassesRoot.OpenSubKey(bar + @"\" + subKeyName);//open the sub subkey, if this is open the registry path exists
 

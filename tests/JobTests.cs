@@ -108,13 +108,19 @@ namespace New_Menu_Editor.Tests
         public void Remove_DeletesBothShellNewPlaces_AndTheTemplateFolder()
         {
             Directory.CreateDirectory(Templates + "txt");
+            // A ProgID holding "Folder" but neither a dot nor "file" is listed from its nested ShellNew.
+            Registry.ClassesRoot.CreateSubKey(".proj").SetValue("", "ProjectFolder");
+            Registry.ClassesRoot.CreateSubKey("ProjectFolder").SetValue("", "Project");
+            Registry.ClassesRoot.CreateSubKey(".proj\\ProjectFolder\\ShellNew").SetValue("NullFile", "");
             using (var form = ShowFormMain())
             {
-                form.listBoxNewMenu.SelectedItem = "Note(.note)";
-                form.buttonRemove.PerformClick();
-                form.listBoxNewMenu.SelectedItem = "Text Document(.txt)";
-                form.buttonRemove.PerformClick();
+                foreach (var item in new[] { "Note(.note)", "Project(.proj)", "Text Document(.txt)" })
+                {
+                    form.listBoxNewMenu.SelectedItem = item;
+                    form.buttonRemove.PerformClick();
+                }
                 Assert.Null(Registry.ClassesRoot.OpenSubKey(".note\\Notes.Note.1\\ShellNew"));
+                Assert.Null(Registry.ClassesRoot.OpenSubKey(".proj\\ProjectFolder\\ShellNew"));
                 Assert.Null(Registry.ClassesRoot.OpenSubKey(".txt\\ShellNew"));
                 Assert.False(Directory.Exists(Templates + "txt"));
                 Assert.Empty(form.listBoxNewMenu.Items);
