@@ -64,6 +64,7 @@ namespace New_Menu_Editor
                     }
                     else
                         Export(exportFile, registryPath);
+                    File.Delete(tempFile);
                 }
             }
         }
@@ -79,6 +80,7 @@ namespace New_Menu_Editor
                 regProcess.Start();
                 // Waits so the file is complete before it is read or appended to.
                 regProcess.WaitForExit();
+                regProcess.Dispose();
             }
             catch (Exception)
             {

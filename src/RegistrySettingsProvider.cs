@@ -36,7 +36,11 @@ namespace New_Menu_Editor
             // Values with no serialized form are skipped, leaving what the registry already holds.
             foreach (SettingsPropertyValue propval in propvals)
                 if (propval.SerializedValue != null)
-                    GetRegKey(propval.Property).SetValue(propval.Name, propval.SerializedValue);
+                {
+                    var regKey = GetRegKey(propval.Property);
+                    regKey.SetValue(propval.Name, propval.SerializedValue);
+                    regKey.Close();
+                }
         }
 
         public override SettingsPropertyValueCollection GetPropertyValues(SettingsContext context, SettingsPropertyCollection props)
@@ -44,11 +48,13 @@ namespace New_Menu_Editor
             var svc = new SettingsPropertyValueCollection();
             foreach (SettingsProperty prop in props)
             {
+                var regKey = GetRegKey(prop);
                 var pvalue = new SettingsPropertyValue(prop)
                 {
                     IsDirty = false,
-                    SerializedValue = GetRegKey(prop).GetValue(prop.Name)
+                    SerializedValue = regKey.GetValue(prop.Name)
                 };
+                regKey.Close();
                 svc.Add(pvalue);
             }
             return svc;

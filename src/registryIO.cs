@@ -42,6 +42,7 @@ namespace New_Menu_Editor
             // No null check on subkey, so a failed create throws NullReferenceException here.
             // Passing null as valueToSet sets the key's default value.
             subkey.SetValue(valueToSet, value);
+            subkey.Close();
         }
 
         public static object read_registry_value(string registryPath, string valueToRead = "")
@@ -54,6 +55,7 @@ namespace New_Menu_Editor
                  {
                     RegistryKey subkey = Registry.ClassesRoot.OpenSubKey(registryPath);
                     Object objget = subkey.GetValue(valueToRead);
+                    subkey.Close();
                     return objget;
                 }
                 catch
@@ -77,7 +79,9 @@ namespace New_Menu_Editor
             {
                 try
                  {
-                    names = Registry.ClassesRoot.OpenSubKey(registryPath).GetValueNames();
+                    RegistryKey subkey = Registry.ClassesRoot.OpenSubKey(registryPath);
+                    names = subkey.GetValueNames();
+                    subkey.Close();
                     return names;
                 }
 
@@ -106,6 +110,7 @@ namespace New_Menu_Editor
             RegistryKey subkey = Registry.ClassesRoot.OpenSubKey(registryPath);
             if (subkey != null)
             {
+                subkey.Close();
                 return true;
             }
             else
@@ -116,9 +121,8 @@ namespace New_Menu_Editor
         }
         public static bool registry_value_exist(string registryPath, string valueToCheck)
         {
-            // Value names compare exactly and case-sensitively here, though registry names are not
-            // case-sensitive.
-            if (get_values(registryPath).Contains(valueToCheck))
+            // Value names compare ignoring case, as the registry itself does.
+            if (get_values(registryPath).Contains(valueToCheck, StringComparer.OrdinalIgnoreCase))
             {
                 return true;
             }

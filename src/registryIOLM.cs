@@ -41,6 +41,7 @@ namespace New_Menu_Editor
             // A null from registry_key_writer is not checked here, so a failed open throws
             // NullReferenceException. A null valueToSet writes the key's default value.
             subkey.SetValue(valueToSet, value);
+            subkey.Close();
         }
 
         public static object read_registry_value(string registryPath, string valueToRead = "")
@@ -53,6 +54,7 @@ namespace New_Menu_Editor
                  {
                     RegistryKey subkey = Registry.LocalMachine.OpenSubKey(registryPath);
                     Object objget = subkey.GetValue(valueToRead);
+                    subkey.Close();
                     return objget;
                 }
                 catch
@@ -75,7 +77,9 @@ namespace New_Menu_Editor
             {
                 try
                  {
-                    names = Registry.LocalMachine.OpenSubKey(registryPath).GetValueNames();
+                    RegistryKey subkey = Registry.LocalMachine.OpenSubKey(registryPath);
+                    names = subkey.GetValueNames();
+                    subkey.Close();
                     return names;
                 }
 
@@ -106,6 +110,7 @@ namespace New_Menu_Editor
             RegistryKey subkey = Registry.LocalMachine.OpenSubKey(registryPath);
             if (subkey != null)
             {
+                subkey.Close();
                 return true;
             }
             else
@@ -116,7 +121,7 @@ namespace New_Menu_Editor
         }
         public static bool registry_value_exist(string registryPath, string valueToCheck)
         {
-            if (get_values(registryPath).Contains(valueToCheck))
+            if (get_values(registryPath).Contains(valueToCheck, StringComparer.OrdinalIgnoreCase))
             {
                 return true;
             }
