@@ -257,7 +257,7 @@ namespace New_Menu_Editor
             index = bar.LastIndexOf(".");
             // Text after the last dot names the template folder, e.g. ".txt" gives "txt".
             string folder = bar.Substring(index + 1, (bar.Length - index - 1));
-            string directoryName = Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles) + @"\RBSoft\New Menu Editor\Templates" + @"\" + folder;
+            string directoryName = Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles) + @"\ZalroVia\New Menu Editor\Templates" + @"\" + folder;
 
             // Check if a directory for this file type exists in the 'ZalroVia' folder, and delete it if it does.
             if (Directory.Exists(directoryName))
