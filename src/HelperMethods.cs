@@ -80,9 +80,12 @@ namespace New_Menu_Editor
                 regProcess.Start();
                 // Waits so the file is complete before it is read or appended to.
                 regProcess.WaitForExit();
-                regProcess.Dispose();
             }
             catch (Exception)
+            {
+                // A failed start is swallowed.
+            }
+            finally
             {
                 regProcess.Dispose();
             }
