@@ -249,14 +249,14 @@ namespace New_Menu_Editor
         {
             
             // Calculate the target directory based on the selected item in 'listBoxNewMenu'.
-            string bar = listBoxNewMenu.Text;
-            int index = bar.LastIndexOf(@"(");
+            string itemName = listBoxNewMenu.Text;
+            int index = itemName.LastIndexOf(@"(");
             // Takes the text between the last "(" and the closing ")", e.g. "Text Document(.txt)"
             // gives ".txt"; this assumes the item ends with ")".
-            bar = bar.Substring(index + 1, (bar.Length - index - 2));// this is the original 
-            index = bar.LastIndexOf(".");
+            itemName = itemName.Substring(index + 1, (itemName.Length - index - 2));// this is the original 
+            index = itemName.LastIndexOf(".");
             // Text after the last dot names the template folder, e.g. ".txt" gives "txt".
-            string folder = bar.Substring(index + 1, (bar.Length - index - 1));
+            string folder = itemName.Substring(index + 1, (itemName.Length - index - 1));
             string directoryName = Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles) + @"\ZalroVia\New Menu Editor\Templates" + @"\" + folder;
 
             // Check if a directory for this file type exists in the 'ZalroVia' folder, and delete it if it does.
@@ -264,7 +264,7 @@ namespace New_Menu_Editor
                 Directory.Delete(directoryName, true);
 
             // Open a handle to the classes root of this file type, as well as to the default value.
-            RegistryKey subKey = Registry.ClassesRoot.OpenSubKey(bar);
+            RegistryKey subKey = Registry.ClassesRoot.OpenSubKey(itemName);
             
             // If the file type exists...
             if (subKey != null)
@@ -275,7 +275,7 @@ namespace New_Menu_Editor
                     if (subKeyName.Contains(".") || subKeyName.Contains("file") || subKeyName.Contains("Folder"))
                     {// if the subkey name contains ., file or Folder
 
-                        RegistryKey subKey2 = Registry.ClassesRoot.OpenSubKey(bar + @"\" + subKeyName);//open the sub subkey, if this is open the registry path exists
+                        RegistryKey subKey2 = Registry.ClassesRoot.OpenSubKey(itemName + @"\" + subKeyName);//open the sub subkey, if this is open the registry path exists
 
 
                         if (subKey2 != null)
@@ -285,7 +285,7 @@ namespace New_Menu_Editor
                             
                                 // Removes the ShellNew found under the ProgID-named subkey, the
                                 // first place listBoxNewMenu_Generator looks.
-                                Registry.ClassesRoot.DeleteSubKeyTree(bar + @"\" + subKeyName + @"\ShellNew");
+                                Registry.ClassesRoot.DeleteSubKeyTree(itemName + @"\" + subKeyName + @"\ShellNew");
                             }
 
                         }
@@ -298,7 +298,7 @@ namespace New_Menu_Editor
                     
                     // The ShellNew directly under the extension is removed too, so neither place
                     // keeps the entry alive.
-                    Registry.ClassesRoot.DeleteSubKeyTree(bar + @"\ShellNew");
+                    Registry.ClassesRoot.DeleteSubKeyTree(itemName + @"\ShellNew");
                 }
 
                 // Refreshes the list only when the extension key was found.
