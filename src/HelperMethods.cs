@@ -24,8 +24,7 @@ namespace New_Menu_Editor
             var saveDialog = new SaveFileDialog { Filter = getString.Invoke(2519) };
             if (saveDialog.ShowDialog().Equals(DialogResult.OK))
             {
-                var exportFile = saveDialog.FileName;
-                Export(exportFile, registryPath);
+                Export(saveDialog.FileName, registryPath);
             }
         }
 
@@ -52,7 +51,7 @@ namespace New_Menu_Editor
                 {
                     var registryPath = registryCollection[i];
                     var tempFile = Path.GetTempFileName();
-                    if (!i.Equals(0))
+                    if (i != 0)
                     {
                         Export(tempFile, registryPath);
                         var regLines = File.ReadAllLines(tempFile);
@@ -105,9 +104,8 @@ namespace New_Menu_Editor
         {
             foreach (Control c in controls)
             {
-                var f = new System.Drawing.Font(SystemFonts.MessageBoxFont.FontFamily, c.Font.SizeInPoints, c.Font.Style,
-                    System.Drawing.GraphicsUnit.Point);
-                c.Font = f;
+                c.Font = new Font(SystemFonts.MessageBoxFont.FontFamily, c.Font.SizeInPoints, c.Font.Style,
+                    GraphicsUnit.Point);
                 if (c.HasChildren)
                     SetFont(c.Controls);
             }

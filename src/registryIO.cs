@@ -99,8 +99,7 @@ namespace New_Menu_Editor
             if (registry_exist_check(registryPath))
             {
                 // Returns null when the key is absent, so callers must check before iterating.
-                string[] subkeynames = Registry.ClassesRoot.OpenSubKey(registryPath).GetSubKeyNames();
-                return subkeynames;
+                return Registry.ClassesRoot.OpenSubKey(registryPath).GetSubKeyNames();
             }
             else
                 return null;

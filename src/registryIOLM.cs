@@ -19,8 +19,7 @@ namespace New_Menu_Editor
             {
                 // CreateSubKey opens the key if it already exists, so calling this twice for one
                 // path does not fail.
-                RegistryKey subkey = Registry.LocalMachine.CreateSubKey(registryPath);
-                return subkey;
+                return Registry.LocalMachine.CreateSubKey(registryPath);
             }
             catch (UnauthorizedAccessException)
             {
@@ -97,8 +96,7 @@ namespace New_Menu_Editor
             if (registry_exist_check(registryPath))
             {
                 // Unlike get_values, a missing key gives null here rather than an empty array.
-                string[] subkeynames = Registry.LocalMachine.OpenSubKey(registryPath).GetSubKeyNames();
-                return subkeynames;
+                return Registry.LocalMachine.OpenSubKey(registryPath).GetSubKeyNames();
             }
             else
                 return null;
