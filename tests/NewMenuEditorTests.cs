@@ -15,16 +15,16 @@ using Xunit;
 namespace New_Menu_Editor.Tests
 {
     /// <summary>
-    /// One test a job and one a mend, each on a fresh copy of stubs/registry in the folder
-    /// MONO_REGISTRY_PATH names, with Helpermethods' gathered extensions cleared as in a new process.
+    /// Each test runs on a fresh copy of stubs/registry in the folder MONO_REGISTRY_PATH names, with
+    /// Helpermethods' gathered extensions cleared as in a new process.
     /// </summary>
-    public class JobTests
+    public class NewMenuEditorTests
     {
         private static readonly string Templates =
             Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles) +
             "\\ZalroVia\\New Menu Editor\\Templates\\";
 
-        public JobTests()
+        public NewMenuEditorTests()
         {
             var extensions = (string[])typeof(Helpermethods)
                 .GetField("_fileExtensions", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
